@@ -201,7 +201,7 @@ namespace PWGSERVICE
             catch (WebException Error)
             {
                 string Msg = Error.Message;
-                return (int)WBS_ERROR.LIC_CONN_SERVER_ERROR;
+                return (int)WBS_ERROR.ERR_NO_CONN;
             }
             SignatureSeed = Seed;
             return 0;
@@ -220,7 +220,7 @@ namespace PWGSERVICE
             catch (WebException Error)
             {
                 string Msg = Error.Message;
-                return (int)WBS_ERROR.LIC_CONN_SERVER_ERROR;
+                return (int)WBS_ERROR.ERR_NO_CONN;
             }
             if (Code != 0)
                 return Code;
@@ -244,10 +244,10 @@ namespace PWGSERVICE
             catch (WebException Error)
             {
                 string Msg = Error.Message;
-                return (int)WBS_ERROR.LIC_CONN_SERVER_ERROR;
+                return (int)WBS_ERROR.ERR_NO_CONN;
             }
-            if (Key == ((uint)WBS_ERROR.WBS_REMRESPONSE_INVALID_NOLICENSE + (uint)WBS_ERROR.SRV_ERR_TO_SRV_ERR_BITMASK))
-                return (int)WBS_ERROR.LIC_APRI_NOT_ENOUGH_CREDITS;
+            if (Key == 0xFFFFFFF5)
+                return (int)WBS_ERROR.ER23;
 
             return 0;
         }
@@ -268,7 +268,7 @@ namespace PWGSERVICE
             /* Decodifico il file ricevuto tenendo copia delle informazioni sulle pagine incapsulate */
             string[] DestString = System.Text.Encoding.ASCII.GetString(InfoUpgrade).Split( new char[] {'\r', '\n'}, StringSplitOptions.RemoveEmptyEntries );
             if( DestString.Length <= 1 )
-                return (int)WBS_ERROR.SRV_ERR_TO_WBS_GENERIC_ERROR;
+                return (int)WBS_ERROR.ERR_GENERIC;
             for( int i = 0; i < DestString.Length; i++ )
             {
                 string[] Record = DestString[i].Split( new char[] {';'} );
@@ -280,7 +280,7 @@ namespace PWGSERVICE
                 {
                     // estrapolo la CATEGORIA PRODOTTO e la versione
                     if (Record[1] != m_PackageID)
-                        return (int)WBS_ERROR.SRV_ERR_TO_WBS_GENERIC_ERROR;
+                        return (int)WBS_ERROR.ERR_GENERIC;
                     // restituisco la versione                                    
                     UpdVersion = Record[2];
                 }
@@ -334,7 +334,7 @@ namespace PWGSERVICE
                 /* Verifico la correttezza del segmento ricevuto, tramite MD5 */
                 if (MD5Comp.Compare( SegmentData, MD5 ))
                     /* in caso di esito negativo */
-                    return (Int32)WBS_ERROR.SRV_ERR_TO_WBS_GENERIC_ERROR; /* segnalo errore */                
+                    return (Int32)WBS_ERROR.ERR_GENERIC; /* segnalo errore */                
                 /* posiziono il flusso all'offset del file dal quale ho ricevuto il blocco di informazioni */
                 System.Array.Copy( SegmentData, 0, Data, Offset, SegmentLength );
                 /* incremento l'offset di ricezione */
@@ -346,7 +346,7 @@ namespace PWGSERVICE
             /* Ho ricevuto tutto, effettuo verifica MD5 con quello ricevuto nelle per comparazione col file aggiornato */
             if( MD5Comp.Compare( Data, UpdFileInfo.MD5 ) )
                 /* in caso di esito negativo */                
-                return (Int32)WBS_ERROR.SRV_ERR_TO_WBS_GENERIC_ERROR; /* segnalo errore */
+                return (Int32)WBS_ERROR.ERR_GENERIC; /* segnalo errore */
             /* Se tutto giusto termino senza errori */
             return 0;
         }
@@ -382,7 +382,7 @@ namespace PWGSERVICE
             catch (WebException Error)
             {
                 string Msg = Error.Message;
-                return (int)WBS_ERROR.LIC_CONN_SERVER_ERROR;
+                return (int)WBS_ERROR.ERR_NO_CONN;
             }
             if (OriLen < 0)
                 return OriLen;
@@ -405,7 +405,7 @@ namespace PWGSERVICE
                 /* Verifico la correttezza del segmento ricevuto, tramite MD5 */
                 if (MD5Comp.Compare( SegmentData, MD5 ))
                     /* in caso di esito negativo */
-                    return (Int32)WBS_ERROR.SRV_ERR_TO_WBS_GENERIC_ERROR; /* segnalo errore */
+                    return (Int32)WBS_ERROR.ERR_GENERIC; /* segnalo errore */
                 Array.Copy(SegmentData, 0, OriFile, Offset, SegmentLength);
                 /* incremento l'offset di ricezione */
                 Offset = Offset + SegmentLength;
@@ -430,7 +430,7 @@ namespace PWGSERVICE
             catch (WebException Error)
             {
                 string Msg = Error.Message;
-                return (int)WBS_ERROR.LIC_CONN_SERVER_ERROR;
+                return (int)WBS_ERROR.ERR_NO_CONN;
             }
             if (Length < 0)
                 return Length;
@@ -442,7 +442,7 @@ namespace PWGSERVICE
             catch (WebException Error)
             {
                 string Msg = Error.Message;
-                return (int)WBS_ERROR.LIC_CONN_SERVER_ERROR;
+                return (int)WBS_ERROR.ERR_NO_CONN;
             }
             if (UpdFile.Length == 1)
                 return UpdFile[0];
@@ -459,7 +459,7 @@ namespace PWGSERVICE
             catch (WebException Error)
             {
                 string Msg = Error.Message;
-                return (int)WBS_ERROR.LIC_CONN_SERVER_ERROR;
+                return (int)WBS_ERROR.ERR_NO_CONN;
             }
             if (Data.Length == 1)
                 return Data[0];
@@ -475,7 +475,7 @@ namespace PWGSERVICE
         catch (WebException Error)
         {
             string Msg = Error.Message;
-            return (int)WBS_ERROR.LIC_CONN_SERVER_ERROR;
+            return (int)WBS_ERROR.ERR_NO_CONN;
         }
         if ( Data.Length == 1 )
             return Data[0];
@@ -510,7 +510,7 @@ namespace PWGSERVICE
             catch (WebException Error)
             {
                 string Msg = Error.Message;
-                return (int)WBS_ERROR.LIC_CONN_SERVER_ERROR;
+                return (int)WBS_ERROR.ERR_NO_CONN;
             }
             if (Code != 0)
                 return Code;
@@ -529,7 +529,7 @@ namespace PWGSERVICE
             catch (WebException Error)
             {
                 string Msg = Error.Message;
-                return (int)WBS_ERROR.LIC_CONN_SERVER_ERROR;
+                return (int)WBS_ERROR.ERR_NO_CONN;
             }
             if (CfgInfo < 0)
                 return CfgInfo;            
@@ -581,7 +581,7 @@ namespace PWGSERVICE
             catch (WebException Error)
             {
                 string Msg = Error.Message;
-                return (int)WBS_ERROR.LIC_CONN_SERVER_ERROR;
+                return (int)WBS_ERROR.ERR_NO_CONN;
             }
             if (Code != 0)
                 return Code;
@@ -597,7 +597,7 @@ namespace PWGSERVICE
             catch (WebException Error)
             {
                 string Msg = Error.Message;
-                return (int)WBS_ERROR.LIC_CONN_SERVER_ERROR;
+                return (int)WBS_ERROR.ERR_NO_CONN;
             }
             if (Data.Length == 1)
                 return Data[0];
@@ -614,7 +614,7 @@ namespace PWGSERVICE
             catch (WebException Error)
             {
                 string Msg = Error.Message;
-                return (int)WBS_ERROR.LIC_CONN_SERVER_ERROR;
+                return (int)WBS_ERROR.ERR_NO_CONN;
             }
             if (Code != 0)
                 return Code;
@@ -651,7 +651,7 @@ namespace PWGSERVICE
             catch (WebException Error)
             {
                 string Msg = Error.Message;
-                return (int)WBS_ERROR.LIC_CONN_SERVER_ERROR;
+                return (int)WBS_ERROR.ERR_NO_CONN;
             }
             if (Code != 0)
                 return Code;
@@ -674,7 +674,7 @@ namespace PWGSERVICE
             catch (WebException Error)
             {
                 string Msg = Error.Message;
-                return (int)WBS_ERROR.LIC_CONN_SERVER_ERROR;
+                return (int)WBS_ERROR.ERR_NO_CONN;
             }
             if (Code < 0)
                 return Code;
@@ -698,7 +698,7 @@ namespace PWGSERVICE
             catch (WebException Error)
             {
                 string Msg = Error.Message;
-                return (int)WBS_ERROR.LIC_CONN_SERVER_ERROR;
+                return (int)WBS_ERROR.ERR_NO_CONN;
             }
             return Code;
         }
@@ -717,7 +717,7 @@ namespace PWGSERVICE
             catch (WebException Error)
             {
                 string Msg = Error.Message;
-                return (int)WBS_ERROR.LIC_CONN_SERVER_ERROR;
+                return (int)WBS_ERROR.ERR_NO_CONN;
             }
             if (Code < 0)
                 return Code;
@@ -742,7 +742,7 @@ namespace PWGSERVICE
             catch (WebException Error)
             {
                 string Msg = Error.Message;
-                return (int)WBS_ERROR.LIC_CONN_SERVER_ERROR;
+                return (int)WBS_ERROR.ERR_NO_CONN;
             }
             return Code;
         }
@@ -763,7 +763,7 @@ namespace PWGSERVICE
             catch (WebException Error)
             {
                 string Msg = Error.Message;
-                return (int)WBS_ERROR.LIC_CONN_SERVER_ERROR;
+                return (int)WBS_ERROR.ERR_NO_CONN;
             }
             if (Code != 0)
                 return Code;
@@ -784,7 +784,7 @@ namespace PWGSERVICE
             catch (WebException Error)
             {
                 string Msg = Error.Message;
-                return (int)WBS_ERROR.LIC_CONN_SERVER_ERROR;
+                return (int)WBS_ERROR.ERR_NO_CONN;
             }
             if (Code != 0)
                 return Code;
@@ -822,7 +822,7 @@ namespace PWGSERVICE
             catch (WebException Error)
             {
                 string Msg = Error.Message;
-                return (int)WBS_ERROR.LIC_CONN_SERVER_ERROR;
+                return (int)WBS_ERROR.ERR_NO_CONN;
             }
             if (Code != 0)
                 return Code;
@@ -837,7 +837,7 @@ namespace PWGSERVICE
                 GroupList.Add( v );
             }
             if (GroupList.Count == 0)
-                return (int)WBS_ERROR.SPWG_INTERROR;
+                return (int)WBS_ERROR.ER20;
             return 0;
         }
         /// <summary>
@@ -859,7 +859,7 @@ namespace PWGSERVICE
             catch (WebException Error)
             {
                 string Msg = Error.Message;
-                return (int)WBS_ERROR.LIC_CONN_SERVER_ERROR;
+                return (int)WBS_ERROR.ERR_NO_CONN;
             }
             if (Code != 0)
                 return Code;
@@ -899,7 +899,7 @@ namespace PWGSERVICE
       catch (WebException Error)
       {
         string Msg = Error.Message;
-        return ( int )WBS_ERROR.LIC_CONN_SERVER_ERROR;
+        return ( int )WBS_ERROR.ERR_NO_CONN;
       }
       return Code;
     }
@@ -922,7 +922,7 @@ namespace PWGSERVICE
       catch (WebException Error)
       {
         string Msg = Error.Message;
-        return ( int )WBS_ERROR.LIC_CONN_SERVER_ERROR;
+        return ( int )WBS_ERROR.ERR_NO_CONN;
       }
       return Code;
     }
@@ -939,7 +939,7 @@ namespace PWGSERVICE
         catch (WebException Error)
         {
             string Msg = Error.Message;
-            return (int)WBS_ERROR.LIC_CONN_SERVER_ERROR;
+            return (int)WBS_ERROR.ERR_NO_CONN;
         }
         if (Code != 0)
             return Code;
@@ -958,7 +958,7 @@ namespace PWGSERVICE
         catch (WebException Error)
         {
             string Msg = Error.Message;
-            return (int)WBS_ERROR.LIC_CONN_SERVER_ERROR;
+            return (int)WBS_ERROR.ERR_NO_CONN;
         }
         if (Code != 0)
             return Code;
@@ -977,7 +977,7 @@ namespace PWGSERVICE
         catch (WebException Error)
         {
             string Msg = Error.Message;
-            return (int)WBS_ERROR.LIC_CONN_SERVER_ERROR;
+            return (int)WBS_ERROR.ERR_NO_CONN;
         }
         if (Code != 0)
             return Code;
@@ -1002,7 +1002,7 @@ namespace PWGSERVICE
             catch (WebException Error)
             {
                 string Msg = Error.Message;
-                return (int)WBS_ERROR.LIC_CONN_SERVER_ERROR;
+                return (int)WBS_ERROR.ERR_NO_CONN;
             }
             if (Code != 0)
                 return Code;
@@ -1023,7 +1023,7 @@ namespace PWGSERVICE
             catch (WebException Error)
             {
                 string Msg = Error.Message;
-                return (int)WBS_ERROR.LIC_CONN_SERVER_ERROR;
+                return (int)WBS_ERROR.ERR_NO_CONN;
             }
             return result;
         }
@@ -1042,7 +1042,7 @@ namespace PWGSERVICE
             catch (WebException Error)
             {
                 string Msg = Error.Message;
-                return (int)WBS_ERROR.LIC_CONN_SERVER_ERROR;
+                return (int)WBS_ERROR.ERR_NO_CONN;
             }
             return res;
         }
