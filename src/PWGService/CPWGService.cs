@@ -47,7 +47,7 @@ namespace PWGSERVICE
 
         private void ProgressMessage(string Text)
         {
-            ProgressMessage(CommonResources.PROGRESS_MESSAGE.PROGRESS_TEXT, Marshal.StringToHGlobalAuto(Text).ToInt32());
+            Common.SendMessage(m_MessageHandle, WM_APP_ADDPROGRESS, (IntPtr)(int)CommonResources.PROGRESS_MESSAGE.PROGRESS_TEXT, Marshal.StringToHGlobalAuto(Text));
     }
 
         public string ErrorText(int Code)

@@ -331,7 +331,7 @@ namespace PWGSERVICE
         private void ProgressMessage(string Text)
         {
             // lParam carries the address of an unmanaged copy of Text rather than a number.
-            ProgressMessage(CommonResources.PROGRESS_MESSAGE.PM_FILE_NAME, (int)System.Runtime.InteropServices.Marshal.StringToHGlobalAuto(Text));
+            Common.SendMessage(m_MessageHandle, WM_PROGRESS, (IntPtr)(int)CommonResources.PROGRESS_MESSAGE.PM_FILE_NAME, System.Runtime.InteropServices.Marshal.StringToHGlobalAuto(Text));
         }
 
 
