@@ -509,10 +509,11 @@ public class Pwg3Service : WebService
     [WebMethod]
     public int srvc(byte[] inputdata, ref byte[] outputdata)
     {
+        byte[] plain = inputdata ?? new byte[0];
         using (Aes aes = Cipher())
         using (ICryptoTransform encryptor = aes.CreateEncryptor())
         {
-            byte[] encrypted = encryptor.TransformFinalBlock(inputdata ?? new byte[0], 0, (inputdata ?? new byte[0]).Length);
+            byte[] encrypted = encryptor.TransformFinalBlock(plain, 0, plain.Length);
             outputdata = aes.IV.Concat(encrypted).ToArray();
         }
         return 0;
