@@ -156,9 +156,11 @@ namespace PWGSERVICE
                 req.Timeout = SRV_TIMEOUT_ms;
                 req.Credentials = CredentialCache.DefaultNetworkCredentials;
                 // Verifico lo stato
-                HttpStatusCode status = ((HttpWebResponse)req.GetResponse()).StatusCode;
-                // va detto che se non ho una connessione attiva va in errore: in questo modo se non risponde il server relativo a qualunque URI non ho accesso a Internet
-                Connected = (status == HttpStatusCode.OK);
+                using (HttpWebResponse resp = (HttpWebResponse)req.GetResponse())
+                {
+                    // va detto che se non ho una connessione attiva va in errore: in questo modo se non risponde il server relativo a qualunque URI non ho accesso a Internet
+                    Connected = (resp.StatusCode == HttpStatusCode.OK);
+                }
             }
             catch (WebException Error)
             {

@@ -13,7 +13,9 @@ namespace PWGService.Tests
         public void IsConnected_TrueWithTheServerUp_FalseWithItDown(Type Kind)
         {
             dynamic Client = Activator.CreateInstance(Kind);
-            Assert.True(Client.IsConnected());
+            // more calls than the two connections a host may hold open
+            for (int Call = 0; Call < 3; Call++)
+                Assert.True(Client.IsConnected());
 
             // the host's URL setting pointed at a port where nothing answers
             dynamic Proxy = Kind.GetField("SRV", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Client);
