@@ -6,9 +6,7 @@ namespace PWGService.Tests
 {
     public class ErrorTextTests
     {
-        [Theory]
-        [InlineData(typeof(CPWGService))]
-        [InlineData(typeof(CPWGToolService))]
+        [Theory, BothClasses]
         public void ErrorText_TranslatesKnownCodes_AndFormatsUnknownOnes(System.Type Kind)
         {
             string LanguageFile = Path.GetTempFileName();
