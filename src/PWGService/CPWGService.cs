@@ -58,7 +58,7 @@ namespace PWGSERVICE
             if (!String.IsNullOrEmpty(Description))
                 return LOC.GetString( Description );
             Description = "WBS ERR 0x{0:X2}";
-            return LOC.GetString( Description, new object[]{ (object)Code } );
+            return LOC.GetString( Description, new object[]{ Code } );
         }
 
         public CPWGService()

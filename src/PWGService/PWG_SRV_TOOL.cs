@@ -476,7 +476,7 @@ namespace PWGSERVICE
             // Each non-empty line is one record. "##" lines are comments, the PROD line carries
             // package ID and version, and every other line is environment;name;md5;length;crc32.
             // Bytes outside ASCII decode as '?'.
-            string[] Infos = UTF8Encoding.ASCII.GetString(UpdInfoRAW).Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] Infos = Encoding.ASCII.GetString(UpdInfoRAW).Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
 
             // A list with only one line cannot hold both the PROD line and a file entry, so it is
             // rejected.
@@ -678,7 +678,7 @@ namespace PWGSERVICE
 
             if (UpdFile.Length == 1)
             {
-                return (int)UpdFile[0];
+                return UpdFile[0];
             }
 
             return 0;
@@ -701,7 +701,7 @@ namespace PWGSERVICE
             // data. The server must therefore not send a real segment of exactly one byte.
             if (Data.Length == 1)
             {
-                return (int)Data[0];
+                return Data[0];
             }
 
             return 0;
@@ -722,7 +722,7 @@ namespace PWGSERVICE
 
             if (Data.Length == 1)
             {
-                return (int)Data[0];
+                return Data[0];
             }
 
             return 0;
@@ -896,7 +896,7 @@ namespace PWGSERVICE
 
             if (Data.Length == 1)
             {
-                return (int)Data[0];
+                return Data[0];
             }
 
             return 0;
