@@ -1246,11 +1246,11 @@ namespace PWGSERVICE
 
             // Longer names are cut to their first 200 characters. A null name throws before any
             // call is made.
-            string sString = (TemplateName.Length > 200) ? TemplateName.Substring(0, 200) : TemplateName;
+            string CutName = (TemplateName.Length > 200) ? TemplateName.Substring(0, 200) : TemplateName;
 
             try
             {
-                Response = SRV.mem_template(UserSN, sString, MasterID, m_ProductID, m_Signature);
+                Response = SRV.mem_template(UserSN, CutName, MasterID, m_ProductID, m_Signature);
             }
             catch (WebException e)
             {
@@ -1331,11 +1331,11 @@ namespace PWGSERVICE
         }
 
 
-        public int Encrypt(byte[] data, ref byte[] Decoded)
+        public int Encrypt(byte[] data, ref byte[] Encoded)
         {
             // Unlike the other service calls, this has no catch, so a WebException reaches the
             // caller.
-            return SRV.srvc(data, ref Decoded);
+            return SRV.srvc(data, ref Encoded);
         }
 
 
